@@ -220,7 +220,7 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
 							BarBrush = null;
 						}
 					}
-					if (bSwingLowActivated)
+					if (bSwingLowActivated && bDisplayCandleColors)
 					{
 						if (Close[0] >= dSwingPointLow && bSwingActivated)
 						{
@@ -618,6 +618,7 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
 												nLightning2Count++;
 											}
 										}
+									}
 											if (bPlaySound)
 											{
 												base.PlaySound(BuySoundFile);
@@ -625,7 +626,6 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
 										
 											
 										
-									}
 									
 									
 									
