@@ -242,7 +242,7 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
 
 		protected override void OnBarUpdate()
 		{
-			if (Bars.IsFirstBarOfSession)
+			if (Bars.IsFirstBarOfSession && IsFirstTickOfBar)
 			{
 				dCurrentValueHigh = 0;
 				dCurrentValueLow = 0;
@@ -645,8 +645,8 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
 											
 											
 											
-											dY2S = dSwingHighCurrentAnchor;
-											dy1S = dSwingLowCurrentAnchor;
+											dY2S = dSwingLowCurrentAnchor;
+											dy1S = dSwingLowestAnchor;
 											dx2S = dSwingLowCurrentAnchorTime.ToOADate();
 											dX1S = dSwingLowestLowTime.ToOADate();
 											dMSlopeS = (dY2S - dy1S) / (dx2S - dX1S);
@@ -780,7 +780,7 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
 								{
 									//draw rectancle
 									//draw Line
-									Draw.Line(this, "Line1" + CurrentBar.ToString(), false, MyTime, hightemp, MyTime, lowtemp, this.eUpSwingColor, DashStyleHelper.Solid, 3);
+									Draw.Line(this, "LineUp" + CurrentBar.ToString(), false, MyTime, hightemp, MyTime, lowtemp, this.eUpSwingColor, DashStyleHelper.Solid, 3);
 									Draw.Rectangle(this, "Rect1" + CurrentBar.ToString(), false, Time[0], Open[1], Time[1], Close[0], this.eUpSwingColor, this.eUpSwingColor, 100);
 									Draw.Line(this, "entryline1" + CurrentBar.ToString(), false, MyTime, dEntryLinePositionUp, Time[0].AddMinutes(5 * BarsPeriod.Value), dEntryLinePositionUp, this.eUpSwingColor, DashStyleHelper.Solid, 3);
 								}
@@ -865,9 +865,9 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
 								{
 									//draw rectancle
 									//draw Line
-									Draw.Line(this, "Line" + CurrentBar.ToString(), false, MyTime, hightemp, MyTime, lowtemp, this.eDownSwingColor, DashStyleHelper.Solid, 3);
-									Draw.Rectangle(this, "Rect" + CurrentBar.ToString(), false, Time[0], Open[1], Time[1], Close[0], this.eDownSwingColor, this.eDownSwingColor, 100);
-									Draw.Line(this, "entryline" + CurrentBar.ToString(), false, MyTime, dEntryLinePosition, Time[0].AddMinutes(5 * BarsPeriod.Value), dEntryLinePosition, this.eDownSwingColor, DashStyleHelper.Solid, 3);
+									Draw.Line(this, "LineDown" + CurrentBar.ToString(), false, MyTime, hightemp, MyTime, lowtemp, this.eDownSwingColor, DashStyleHelper.Solid, 3);
+									Draw.Rectangle(this, "RectDown" + CurrentBar.ToString(), false, Time[0], Open[1], Time[1], Close[0], this.eDownSwingColor, this.eDownSwingColor, 100);
+									Draw.Line(this, "entrylineDown" + CurrentBar.ToString(), false, MyTime, dEntryLinePosition, Time[0].AddMinutes(5 * BarsPeriod.Value), dEntryLinePosition, this.eDownSwingColor, DashStyleHelper.Solid, 3);
 								}
 								}//end DOWN candle chcek
 	
