@@ -144,13 +144,13 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
 					readParameters();
 				}
 				
-				((Stroke) Plots[0]).Width = this.nSwingHighLineWidth;
-				((Stroke) Plots[0]).DashStyleHelper = this.eSwingHighLineStyle;
-				((Stroke) Plots[0]).Brush = this.eSwingHighColor;
+				Plots[0].Width = this.nSwingHighLineWidth;
+				Plots[0].DashStyleHelper = this.eSwingHighLineStyle;
+				Plots[0].Brush = this.eSwingHighColor;
 
-				((Stroke) Plots[1]).Width = this.nSwingLowLineWidth;
-				((Stroke) Plots[1]).DashStyleHelper = this.eSwingLowLineStyle;
-				((Stroke) Plots[1]).Brush = this.eSwingLowColor;
+				Plots[1].Width = this.nSwingLowLineWidth;
+				Plots[1].DashStyleHelper = this.eSwingLowLineStyle;
+				Plots[1].Brush = this.eSwingLowColor;
 			}
 			
 			else if (State == State.DataLoaded)
