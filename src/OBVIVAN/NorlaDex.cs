@@ -27,14 +27,14 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
 		double dHistoricalCurrentValue;
 		double dMSlope = 0;
 		double dY2 = 0;
-		double dy1 = 0;
-		double dx2 = 0;
+		double dY1 = 0;
+		double dX2 = 0;
 		double dX1 = 0;
 		
 		double dMSlopeS = 0;
 		double dY2S = 0;
-		double dy1S = 0;
-		double dx2S = 0;
+		double dY1S = 0;
+		double dX2S = 0;
 		double dX1S = 0;
 
 		bool bBuySignal = false;
@@ -317,8 +317,8 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
 						if (CurrentBar < (nSwingSize + 3))
 							return;
 
-						dY2 = dMSlope * (Time[0].ToOADate() - dX1) + dy1;
-						dY2S = dMSlopeS * (Time[0].ToOADate() - dX1S) + dy1S;
+						dY2 = dMSlope * (Time[0].ToOADate() - dX1) + dY1;
+						dY2S = dMSlopeS * (Time[0].ToOADate() - dX1S) + dY1S;
 						
 						if (BarsInProgress == 0)
 						{
@@ -457,10 +457,10 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
 											Draw.Ray(this, "BuyRay", dSwingHighestHighTime, dSwingHighestAnchor, dSwingCurrentAnchorTime, dSwingHighCurrentAnchor, this.eTrendBuyColor, this.eTrendBuyLineStyle, this.nTrendBuyLineWidth);
 											
 											dY2 = dSwingHighCurrentAnchor;
-											dy1 = dSwingHighestAnchor;
-											dx2 = dSwingCurrentAnchorTime.ToOADate();
+											dY1 = dSwingHighestAnchor;
+											dX2 = dSwingCurrentAnchorTime.ToOADate();
 											dX1 = dSwingHighestHighTime.ToOADate();
-											dMSlope = (dY2 - dy1) / (dx2 - dX1);
+											dMSlope = (dY2 - dY1) / (dX2 - dX1);
 										}
 										
 										else if (dSwingHighCurrentAnchor > dSwingLastHighAnchor)
@@ -646,10 +646,10 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
 											
 											
 											dY2S = dSwingLowCurrentAnchor;
-											dy1S = dSwingLowestAnchor;
-											dx2S = dSwingLowCurrentAnchorTime.ToOADate();
+											dY1S = dSwingLowestAnchor;
+											dX2S = dSwingLowCurrentAnchorTime.ToOADate();
 											dX1S = dSwingLowestLowTime.ToOADate();
-											dMSlopeS = (dY2S - dy1S) / (dx2S - dX1S);
+											dMSlopeS = (dY2S - dY1S) / (dX2S - dX1S);
 										}
 										
 										else if (dSwingLowCurrentAnchor < dSwingLastLowAnchor)
