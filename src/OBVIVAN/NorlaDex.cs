@@ -43,9 +43,9 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
 		bool bSwingHighFound;
 		double dSwingLow;
 		bool bSwingLowFound;
-		int n2SwingCurrentBar;
-		int n12RangeStartBar;
-		int n12RangeStartBarLow;
+		int nSwingCurrentBar;
+		int nRangeStartBar;
+		int nRangeStartBarLow;
 		int nLightning2Count = 0;
 		DateTime tLightningTime;
 		double dLastLightningYCoord = 0;
@@ -344,7 +344,7 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
 										bHighUp = false;
 									}
 									dHigh1 = dHigh0;
-									n12RangeStartBar = n2SwingCurrentBar;
+									nRangeStartBar = nSwingCurrentBar;
 									for (int i = 0; i <= nSwingSize + 1; i++)
 									{
 										SwingHigh[i] = dSwingHigh;
@@ -496,7 +496,7 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
 								}
 								if (bSwingHighFound)
 								{
-									for (int i = 0; i <= (n2SwingCurrentBar - n12RangeStartBar); i++)
+									for (int i = 0; i <= (nSwingCurrentBar - nRangeStartBar); i++)
 									{
 										SwingHigh[i] = dSwingHigh;
 									}
@@ -529,7 +529,7 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
 										bLowUp = false;
 									}
 									dLow1 = dLow0;
-									n12RangeStartBarLow = n2SwingCurrentBar;
+									nRangeStartBarLow = nSwingCurrentBar;
 									for (int i = 0; i <= nSwingSize + 1; i++)
 									{
 										SwingLow[i] = dSwingLow;
@@ -681,7 +681,7 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
 								}
 								if (bSwingLowFound)
 								{
-									for (int i = 0; i <= (n2SwingCurrentBar - n12RangeStartBarLow); i++)
+									for (int i = 0; i <= (nSwingCurrentBar - nRangeStartBarLow); i++)
 									{
 										SwingLow[i] = dSwingLow;
 									}
