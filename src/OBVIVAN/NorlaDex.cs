@@ -382,7 +382,7 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
 												}
 												else
 												{
-													Draw.Line(this, "Line" + nLightning2Count.ToString(), false, x1, y1, x2, y2, this.pUpTrendLightningColor, DashStyleHelper.Solid, nLineWidth);
+													Draw.Line(this, "Line" + nLightning2Count.ToString(), false, x1, y1, x2, y2, this.eDownTrendLineColor, DashStyleHelper.Solid, nLineWidth);
 													nUpCount = 0;
 													nDownCount++;
 												}
@@ -408,7 +408,7 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
 												}
 												else
 												{
-													Draw.Line(this, "Line" + nLightning2Count.ToString(), false, x1, y1, x2, y2, this.pUpTrendLightningColor, DashStyleHelper.Solid, nLineWidth);
+													Draw.Line(this, "Line" + nLightning2Count.ToString(), false, x1, y1, x2, y2, this.eDownTrendLineColor, DashStyleHelper.Solid, nLineWidth);
 												}
 												if (!bHighUp && !bLowUp)
 												{
@@ -568,7 +568,7 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
 											}
 											else
 											{
-												Draw.Line(this, "Line" + nLightning2Count.ToString(), false, x1, y1, x2, y2, this.pUpTrendLightningColor, DashStyleHelper.Solid, nLineWidth);
+												Draw.Line(this, "Line" + nLightning2Count.ToString(), false, x1, y1, x2, y2, this.eDownTrendLineColor, DashStyleHelper.Solid, nLineWidth);
 												nUpCount ++;
 											}
 											
@@ -606,7 +606,7 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
 												}
 												else
 												{
-													Draw.Line(this, "Line" + nLightning2Count.ToString(), false, x1, y1, x2, y2, this.pUpTrendLightningColor, DashStyleHelper.Solid, nLineWidth);
+													Draw.Line(this, "Line" + nLightning2Count.ToString(), false, x1, y1, x2, y2, this.eDownTrendLineColor, DashStyleHelper.Solid, nLineWidth);
 												}
 												nLightning2Count++;
 												dLastLightningYCoord = dSwingLow;
@@ -963,7 +963,7 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
 		
 		
 		private Brush				eLongBrushColor				= Brushes.Green;
-		private Brush				pUpTrendLightningColor		= Brushes.Red;
+		private Brush				eDownTrendLineColor		= Brushes.Red;
 		private int					nLineWidth					= 1;
 
 		private int					nTicksBack					= 4;
@@ -1081,12 +1081,12 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
 		[XmlIgnore()]		
 		[Display(ResourceType = typeof(Custom.Resource), Name="Down Trend Line Color", GroupName="TrendLine", Order=2)]
 		public Brush UpTrendLightningColor
-		{ get{return pUpTrendLightningColor;} set{pUpTrendLightningColor = value;}}
+		{ get{return eDownTrendLineColor;} set{eDownTrendLineColor = value;}}
 
 		
 		[Browsable(false)]
 		public string pUpTrendLightningColorSerialize
-		{ get{return Serialize.BrushToString(pUpTrendLightningColor);} set{pUpTrendLightningColor = Serialize.StringToBrush(value);}}
+		{ get{return Serialize.BrushToString(eDownTrendLineColor);} set{eDownTrendLineColor = Serialize.StringToBrush(value);}}
 		#endregion
 
 		#region lineWidth
@@ -1586,7 +1586,7 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
 			string sSaveParameters = "";
 			
 			StreamWriter oWriter = new System.IO.StreamWriter(Path.Combine(Environment.ExpandEnvironmentVariables("%userprofile%"), "Documents\\ABC123IndicatorTemplates\\" + sReportName + " " + "ABC123SwingMarketAnalyzer" +".csv"));
-			sSaveParameters = BuySoundFile + "," + SellSoundFile + "," + bShowLightning2 + "," + nMaxZigZagLines + "," + nSwingSize + "," + eLongBrushColor + "," + pUpTrendLightningColor + "," + nLineWidth + "," + bShowPrice + "," + nTicksBack + "," + eSwingHighColor + "," + eSwingHighLineStyle + "," + nSwingHighLineWidth + "," + eSwingLowColor + "," + eSwingLowLineStyle + "," + nSwingLowLineWidth + "," + eTrendBuyColor + "," + eTrendBuyLineStyle + "," + nTrendBuyLineWidth + "," + eTrendSellColor + "," + nTrendSellLineWidth + "," + bPlaySound + "," + bDisplayCandleColors + "," + nMarketAnalyzer1 + "," + nMarketAnalyzer2 + "," + nMarketAnalyzer3 + "," + nMarketAnalyzer4 + "," + eMarketAnalyzerSwingHigh + "," + eMarketAnalyzerSwingLow + "," + bDisplayText;
+			sSaveParameters = BuySoundFile + "," + SellSoundFile + "," + bShowLightning2 + "," + nMaxZigZagLines + "," + nSwingSize + "," + eLongBrushColor + "," + eDownTrendLineColor + "," + nLineWidth + "," + bShowPrice + "," + nTicksBack + "," + eSwingHighColor + "," + eSwingHighLineStyle + "," + nSwingHighLineWidth + "," + eSwingLowColor + "," + eSwingLowLineStyle + "," + nSwingLowLineWidth + "," + eTrendBuyColor + "," + eTrendBuyLineStyle + "," + nTrendBuyLineWidth + "," + eTrendSellColor + "," + nTrendSellLineWidth + "," + bPlaySound + "," + bDisplayCandleColors + "," + nMarketAnalyzer1 + "," + nMarketAnalyzer2 + "," + nMarketAnalyzer3 + "," + nMarketAnalyzer4 + "," + eMarketAnalyzerSwingHigh + "," + eMarketAnalyzerSwingLow + "," + bDisplayText;
 			oWriter.WriteLine(sSaveParameters);
 			oWriter.Close();
 		}
@@ -1613,7 +1613,7 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
 				nMaxZigZagLines = int.Parse(columns[3]);
 				nSwingSize = int.Parse(columns[4]);
 				eLongBrushColor = FindColor(columns[5]);
-				pUpTrendLightningColor = FindColor(columns[6]);
+				eDownTrendLineColor = FindColor(columns[6]);
 				nLineWidth = int.Parse(columns[7]);
 				bShowPrice = bool.Parse(columns[8]);
 				nTicksBack = int.Parse(columns[9]);
