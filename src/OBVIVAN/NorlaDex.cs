@@ -1577,10 +1577,10 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
 		
 		public void SaveTemplateParameters()
 		{
-			string pDownLoadThisPageToDirectory = Path.Combine(Environment.ExpandEnvironmentVariables("%userprofile%"), "Documents\\ABC123IndicatorTemplates");
-			if (!Directory.Exists(pDownLoadThisPageToDirectory))
+			string sTemplateDirectory = Path.Combine(Environment.ExpandEnvironmentVariables("%userprofile%"), "Documents\\ABC123IndicatorTemplates");
+			if (!Directory.Exists(sTemplateDirectory))
 			{
-				Directory.CreateDirectory(pDownLoadThisPageToDirectory);
+				Directory.CreateDirectory(sTemplateDirectory);
 			}
 
 			string sSaveParameters = "";
