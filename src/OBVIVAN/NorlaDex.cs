@@ -754,12 +754,12 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
 					double x = (Time[0].ToOADate()+Time[1].ToOADate())/2;
 					 DateTime MyTime = DateTime.FromOADate(x);
 							//used to measure the percentage of what is above the low or current bar of the range and compares to threshold
-							double pQuality = (Open[1] - lowtemp) / (hightemp - lowtemp);
+							double dOpenQuality = (Open[1] - lowtemp) / (hightemp - lowtemp);
 							//used to measure the close of the current bar and compares to threshold
-							double pQuality2 = (Close[0] - Low[0]) / (High[0] - Low[0]);
+							double dCloseQuality = (Close[0] - Low[0]) / (High[0] - Low[0]);
 							
 							//used to measure the percent from previous level of retrace and compares to threshold
-							double pQuality3 = (High[0] - dSwingLow) / (dSwingHigh - dSwingLow);
+							double dRetraceQuality = (High[0] - dSwingLow) / (dSwingHigh - dSwingLow);
 							
 							double dEntryLinePositionUp = 0;
 							if (eSwingRetracement == eEnumMSwingRetracement1.ThirtyEight)
@@ -776,7 +776,7 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
 							}
 								
 								//if the previous high reached the minimum threshold for acceptance, and check the size of the rectangle for quality, and check the opening of the bar with the previous low to accept the quality of the candle.
-								if (pQuality >= dOpenPositon/100 && pQuality2 > dClosePosition/100 && pQuality3 < dSwingRetraceThreshold/100)
+								if (dOpenQuality >= dOpenPositon/100 && dCloseQuality > dClosePosition/100 && dRetraceQuality < dSwingRetraceThreshold/100)
 								{
 									//draw rectancle
 									//draw Line
@@ -837,12 +837,12 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
 								 DateTime MyTime = DateTime.FromOADate(x);
 												
 							//used to measure the percentage of what is above the low or current bar of the range and compares to threshold
-							double pQuality = (hightemp - Open[1]) / (hightemp - lowtemp);
+							double dOpenQuality = (hightemp - Open[1]) / (hightemp - lowtemp);
 							//used to measure the close of the current bar and compares to threshold
-							double pQuality2 = (High[0] - Close[0]) / (High[0] - Low[0]);
+							double dCloseQuality = (High[0] - Close[0]) / (High[0] - Low[0]);
 							
 							//used to measure the percent from previous level of retrace and compares to threshold
-							double pQuality3 = (dSwingHigh - Low[0]) / (dSwingHigh - dSwingLow);
+							double dRetraceQuality = (dSwingHigh - Low[0]) / (dSwingHigh - dSwingLow);
 							
 							
 							double dEntryLinePosition = 0;
@@ -861,7 +861,7 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
 							
 								
 								//if the previous high reached the minimum threshold for acceptance, and check the size of the rectangle for quality, and check the opening of the bar with the previous low to accept the quality of the candle.
-								if (pQuality >= dOpenPositon/100  && pQuality2 > dClosePosition/100 && pQuality3 < dSwingRetraceThreshold/100)
+								if (dOpenQuality >= dOpenPositon/100  && dCloseQuality > dClosePosition/100 && dRetraceQuality < dSwingRetraceThreshold/100)
 								{
 									//draw rectancle
 									//draw Line
